@@ -37,9 +37,7 @@ public class DirectionEngine : MonoBehaviour {
 		if (TargetRotation < 0) {
 			TargetRotation = 360 + TargetRotation;	// turn it into the positive equivalent
 		} else if (TargetRotation >= 360) {			// in case the angle to rotate is bigger than or equal to 360
-			// Uses > rather than >=, so a target of exactly 360 stays 360 while eulerAngles
-			// reports 0.
-			while (TargetRotation > 360) {			// while the angle is bigger than 360
+			while (TargetRotation >= 360) {			// while the angle is bigger than or equal to 360
 				TargetRotation = TargetRotation - 360; // turn it into the -360 equivalent, until it gets smaller than 360	
 			}
 		}

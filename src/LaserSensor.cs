@@ -19,17 +19,15 @@ public class LaserSensor : MonoBehaviour {
 	private SimulationController SimControl;	// Script of the controlling entity
 	private TractionEngine Engine;				// Script of the movement of the vehicle
 
-	/* Initialize direction and scripts to the object controller and the vehicle's traction controller */
+	/* Initialize scripts to the object controller and the vehicle's traction controller */
 	void Start () {
-		// The direction is captured once at start, so the ray keeps this world direction even
-		// after the vehicle turns.
-		Fwd = transform.forward;										// Set the forward direction for the proximity sensor's raycasting
 		SimControl = Controller.GetComponent<SimulationController>();	// Get the active simulation in execution
 		Engine = Vehicle.GetComponent<TractionEngine>();				// Get the vehicle in execution
 	}
 
 	/* Update is called once per frame */
 	void Update () {
+		Fwd = transform.forward;										// Set the forward direction for the proximity sensor's raycasting
 		if (Physics.Raycast(transform.position, Fwd, out hit, LaserDistance)) {	// Raycast the sensor in the Forward direction
 			Active = true;														// The raycast detected an object in the Forward direction
 			InfoValue = hit.distance;											// Get the distance of the obstacle collided

@@ -129,6 +129,29 @@ public class SimulationTests : IDisposable {
 	}
 
 	[Fact]
+	public void TurnEndingAtHeadingZeroStops () {
+		Time.deltaTime = 0.025f;
+		Scene.Vehicle.transform.localYaw = 270;
+		Send ("V90");
+		Assert.True (Until (() => Scene.Wheels[3].GetBool ("TurnRight")) > 0);
+		Assert.True (Until (() => Scene.Direction.Turn == false, 2000) > 0);
+		Assert.True (Heading () < 0.5f || Heading () > 359.5f);
+		Assert.False (Wheels ("TurnRight"));
+	}
+
+	[Fact]
+	public void LaserLooksAheadAfterATurn () {
+		Send ("V90");
+		Assert.True (Until (() => Scene.Wheels[3].GetBool ("TurnRight")) > 0);
+		Assert.True (Until (() => Scene.Direction.Turn == false) > 0);	// now moving towards +x
+		GameObject ahead = new GameObject ("Ahead");
+		ahead.tag = Tags.obstacle;
+		ahead.transform.position = new Vector3 (5, 0.5f, 0);
+		ahead.AddComponent<Collider> ().radius = 0.5f;
+		Assert.InRange (Reply ("Ll", "Ll"), 3.4f, 3.6f);			// from the laser at x = 1
+	}
+
+	[Fact]
 	public void UltrasonicFindsTheNearestObstacleAndSkipsOtherColliders () {
 		Assert.Equal (3f, Reply ("Lu", "Lu"), 3);					// Obstacle2; the nearer Post is untagged
 		Assert.Contains ("Lu3", Scene.Controller.DataToSave.Readings);
