@@ -46,14 +46,7 @@ namespace UnityEngine {
 	 */
 	public static class PlayerLoop {
 		public static void RunFrame () {
-			List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
-			foreach (GameObject gameObject in GameObject.Scene) {
-				foreach (Component component in gameObject.Components) {
-					if (component is MonoBehaviour) {
-						behaviours.Add ((MonoBehaviour)component);
-					}
-				}
-			}
+			List<MonoBehaviour> behaviours = new List<MonoBehaviour> (GameObject.SceneComponents<MonoBehaviour> ());	// those of this frame
 			foreach (MonoBehaviour behaviour in behaviours) {
 				if (behaviour.enabled && behaviour.Started == false) {
 					behaviour.Started = true;
@@ -65,11 +58,8 @@ namespace UnityEngine {
 					Call (behaviour, "Update");
 				}
 			}
-			foreach (GameObject gameObject in GameObject.Scene) {
-				Rigidbody body = gameObject.GetComponent<Rigidbody> ();
-				if (body != null) {
-					gameObject.transform.position = gameObject.transform.position + body.velocity * Time.deltaTime;
-				}
+			foreach (Rigidbody body in GameObject.SceneComponents<Rigidbody> ()) {
+				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			}
 			foreach (MonoBehaviour behaviour in behaviours) {
 				if (behaviour.enabled && GameObject.Scene.Contains (behaviour.gameObject)) {

@@ -31,6 +31,17 @@ namespace UnityEngine {
 			Scene.Add (this);
 		}
 
+		/* Every component of that type in the scene, in creation order */
+		internal static IEnumerable<T> SceneComponents<T> () where T : Component {
+			foreach (GameObject gameObject in Scene) {
+				foreach (Component component in gameObject.Components) {
+					if (component is T) {
+						yield return (T)component;
+					}
+				}
+			}
+		}
+
 		/* First object of the scene with that name, or null */
 		public static GameObject Find (string name) {
 			foreach (GameObject gameObject in Scene) {

@@ -22,12 +22,13 @@ namespace UnityEngine {
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit ();
 			bool found = false;
-			foreach (Collider collider in Colliders ()) {
+			foreach (Collider collider in GameObject.SceneComponents<Collider> ()) {
 				Vector3 toCentre = collider.transform.position - origin;
 				float along = Vector3.Dot (toCentre, direction);			// how far along the ray the centre lies
 				float square = collider.radius * collider.radius;
-				float aside = Vector3.Dot (toCentre, toCentre) - along * along;	// squared distance of the centre to the ray
-				if (Vector3.Dot (toCentre, toCentre) <= square || along < 0 || aside > square) {
+				float centre = Vector3.Dot (toCentre, toCentre);			// squared distance of the centre to the origin
+				float aside = centre - along * along;						// squared distance of the centre to the ray
+				if (centre <= square || along < 0 || aside > square) {
 					continue;												// inside, behind or missed
 				}
 				float distance = along - (float)Math.Sqrt (square - aside);	// where the ray enters the sphere
@@ -42,22 +43,12 @@ namespace UnityEngine {
 		/* Every collider whose sphere touches the given one */
 		public static Collider[] OverlapSphere (Vector3 position, float radius) {
 			List<Collider> touching = new List<Collider> ();
-			foreach (Collider collider in Colliders ()) {
+			foreach (Collider collider in GameObject.SceneComponents<Collider> ()) {
 				if (Vector3.Distance (position, collider.transform.position) <= radius + collider.radius) {
 					touching.Add (collider);
 				}
 			}
 			return touching.ToArray ();
-		}
-
-		private static IEnumerable<Collider> Colliders () {
-			foreach (GameObject gameObject in GameObject.Scene) {
-				foreach (Component component in gameObject.Components) {
-					if (component is Collider) {
-						yield return (Collider)component;
-					}
-				}
-			}
 		}
 	}
 }
