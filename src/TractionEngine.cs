@@ -74,9 +74,7 @@ public class TractionEngine : MonoBehaviour {
 
 	/* Provokes a Stopping order based on the current state of the vehicle */
 	public void Stop() {
-		// Reversing a nonzero acceleration brakes only if the acceleration pointed the same way as
-		// the motion.
-		if (Acceleration != 0) {			// if there is acceleration the stopping is a differencial of -1 of the direction of the acceleration
+		if (Acceleration != 0 && Acceleration * Velocity >= 0) {	// if the acceleration doesn't already brake, the stopping is a differencial of -1 of the direction of the acceleration
 			Acceleration = -Acceleration;
 		} else if (Acceleration == 0 && Velocity > 0) {// if the car is moving forward the stop has a force of -2
 			Acceleration = -2;

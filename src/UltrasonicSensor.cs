@@ -38,8 +38,8 @@ public class UltrasonicSensor : MonoBehaviour {
 	void Update () 
 	{
 
-		// Starts one past the radius so that any obstacle found inside the sphere is closer.
-		InfoValue = Radius + 1;
+		// Starts above any distance, so that any obstacle touching the sphere is closer.
+		InfoValue = float.MaxValue;
         counter = 0;
 
         Collider[] hitColliders = Physics.OverlapSphere(transform.position, Radius);
@@ -69,7 +69,7 @@ public class UltrasonicSensor : MonoBehaviour {
             }
 
             // -1 marks that nothing tagged Obstacle was in range, and it never triggers a warning.
-            if (InfoValue >= (Radius + 1))
+            if (counter == 0)
             {
               InfoValue = -1;
             }

@@ -88,6 +88,7 @@ public class SimulationTests : IDisposable {
 		Assert.True (Until (() => Scene.Traction.Velocity >= 1) > 0);
 		Assert.True (Scene.Wheels[0].GetBool ("Forward") && Scene.Wheels[1].GetBool ("Forward") && Scene.Wheels[2].GetBool ("Forward"));
 		Send ("S");
+		Send ("S");													// a second stop keeps braking
 		Assert.True (Until (() => Scene.Traction.Velocity == 0) > 10);		// brakes over many frames
 		Assert.True (Scene.Vehicle.transform.position.z > 0.5f);				// moved along -forward
 		Assert.False (Wheels ("Forward"));
@@ -155,6 +156,10 @@ public class SimulationTests : IDisposable {
 	public void UltrasonicFindsTheNearestObstacleAndSkipsOtherColliders () {
 		Assert.Equal (3f, Reply ("Lu", "Lu"), 3);					// Obstacle2; the nearer Post is untagged
 		Assert.Contains ("Lu3", Scene.Controller.DataToSave.Readings);
+		GameObject large = GameObject.Find ("Obstacle2");			// its centre beyond the radius, its sphere inside
+		large.transform.position = new Vector3 (-8, 0.5f, 0);
+		large.GetComponent<Collider> ().radius = 4;
+		Assert.Equal (8f, Reply ("Lu", "Lu"), 3);
 	}
 
 	[Fact]
