@@ -72,16 +72,16 @@ public class ViewController : MonoBehaviour {
 
 		// Relative positions are scaled by the screen size once at start, so these buttons stay
 		// put if the window is resized later.
-		Bt1X = float.Parse ((Screen.width * Bt1Pos.x).ToString());	// x position on the GUI for button 1									
-		Bt1Y = float.Parse ((Screen.height * Bt1Pos.y).ToString());	// y position on the GUI for button 1
-		Bt2X = float.Parse ((Screen.width * Bt2Pos.x).ToString());	// x position on the GUI for button 2
-		Bt2Y = float.Parse ((Screen.height * Bt2Pos.y).ToString());	// y position on the GUI for button 2
-		Bt3X = float.Parse ((Screen.width * Bt3Pos.x).ToString());	// x position on the GUI for button 3
-		Bt3Y = float.Parse ((Screen.height * Bt3Pos.y).ToString());	// y position on the GUI for button 3
-		Bt4X = float.Parse ((Screen.width * Bt4Pos.x).ToString());	// x position on the GUI for button 4
-		Bt4Y = float.Parse ((Screen.height * Bt4Pos.y).ToString());	// y position on the GUI for button 4
-		BtEndX = float.Parse ((Screen.width * BtEndPos.x).ToString());	// x position on the GUI for end button
-		BtEndY = float.Parse ((Screen.height * BtEndPos.y).ToString());	// y position on the GUI for end button
+		Bt1X = Screen.width * Bt1Pos.x;	// x position on the GUI for button 1									
+		Bt1Y = Screen.height * Bt1Pos.y;	// y position on the GUI for button 1
+		Bt2X = Screen.width * Bt2Pos.x;	// x position on the GUI for button 2
+		Bt2Y = Screen.height * Bt2Pos.y;	// y position on the GUI for button 2
+		Bt3X = Screen.width * Bt3Pos.x;	// x position on the GUI for button 3
+		Bt3Y = Screen.height * Bt3Pos.y;	// y position on the GUI for button 3
+		Bt4X = Screen.width * Bt4Pos.x;	// x position on the GUI for button 4
+		Bt4Y = Screen.height * Bt4Pos.y;	// y position on the GUI for button 4
+		BtEndX = Screen.width * BtEndPos.x;	// x position on the GUI for end button
+		BtEndY = Screen.height * BtEndPos.y;	// y position on the GUI for end button
 
 		// The layout uses only 70% of the width; the views share the left 0.7 and the remaining
 		// 0.3 is left for the buttons.
