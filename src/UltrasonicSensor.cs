@@ -53,7 +53,7 @@ public class UltrasonicSensor : MonoBehaviour {
             {
                 // Only colliders tagged Obstacle count; the sensor's own and other colliders in
                 // range are skipped.
-                if (hitColliders[i].gameObject.tag == "Obstacle")
+                if (hitColliders[i].gameObject.tag == Tags.obstacle)
                 {
                     Direction = hitColliders[i].transform.position - transform.position;
                     Position = hitColliders[i].transform.position;
